@@ -1,0 +1,11 @@
+using UnityEngine;
+using System;
+
+
+public class ClickableObject : MonoBehaviour
+{
+    /// <summary>
+    /// Only ClickableObject itself can raise this event; subclasses can only subscribe to it.
+    /// </summary>
+    public event EventHandler OnCollisionClicked;
+}

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class WordManager : MonoBehaviour {
+
+	public List<Word> words = new List<Word>();
+
+	public WordSpawner wordSpawner;
+
+	public void AddWord()
+	{
+
+		WordDisplay wordDisplayObject = wordSpawner.SpawnWord();
+
+		string word = WordGenerator.GetRandomWord();
+		wordDisplayObject.SetWord(word);
+
+		// Must come after SetWord, which is what creates the Word instance.
+		words.Add(wordDisplayObject._currentWord);
+	}
+
+	/// <summary>
+	/// Only the oldest word can be typed, and wrong letters are ignored. The list must hold at
+	/// least one word.
+	/// </summary>
+	public void TypeLetter (char letter)
+	{
+		char nextLetter = words[0].GetNextLetter();
+
+		if (letter == nextLetter)
+			words[0].TypeLetter ();
+	}
+
+}
