@@ -8,4 +8,12 @@ public class ClickableObject : MonoBehaviour
     /// Only ClickableObject itself can raise this event; subclasses can only subscribe to it.
     /// </summary>
     public event EventHandler OnCollisionClicked;
+
+    /// <summary>
+    /// Unity sends this when the object's collider is clicked.
+    /// </summary>
+    void OnMouseDown()
+    {
+        OnCollisionClicked?.Invoke(this, EventArgs.Empty);
+    }
 }

@@ -18,7 +18,7 @@ public class GameModeObject : ClickableObject
     IEnumerator LoadScene(float time)
     {
         yield return new WaitForSeconds(time);
-        // This loads a scene but does not change GameModeManager.gameMode.
+        GameModeManager.Instance.SetGameMode(gameMode);
         LevelManager.Instance.LoadGameModeScene(gameMode);
     }
 }

@@ -87,12 +87,36 @@ public class GameTests
     }
 
     [Fact]
-    public void LoadActiveSceneStartsTheSceneAgain()
+    public void ClickedRookiGoesToTheOriginUntilTheSceneLoadsAgain()
     {
-        GameObject.Find("Rooki").transform.position = new Vector3(5, 5, 5);
+        GameObject.Find("Rooki").SendMessage("OnMouseDown");
+        Assert.Equal(new Vector3(0, 0, 0), GameObject.Find("Rooki").transform.position);
         Script<LevelManager>("Managers").LoadActiveScene();
         Engine.Run(0.1f);
         Assert.Equal("Menu", SceneManager.GetActiveScene().name);
         Assert.Equal(new Vector3(2, 1, 0), GameObject.Find("Rooki").transform.position);
+    }
+
+    [Theory]
+    [InlineData(GameMode.SmokingMode, 3)]
+    [InlineData(GameMode.ComputerMode, 5)]
+    public void ClickedModeObjectLoadsItsSceneAfterASecond(GameMode mode, int buildIndex)
+    {
+        GameObject.Find(mode.ToString()).SendMessage("OnMouseDown");
+        Engine.Run(0.8f);
+        Assert.Equal("Menu", SceneManager.GetActiveScene().name);
+        Engine.Run(0.2f);
+        Assert.Equal(buildIndex, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(mode, Instance.gameMode);
+    }
+
+    [Fact]
+    public void ClickedSpeakerTogglesMusicAndLights()
+    {
+        var (speaker, model, light) = (GameObject.Find("Speaker"), GameObject.Find("SpeakerModel"), GameObject.Find("Light"));
+        speaker.SendMessage("OnMouseDown");
+        Assert.Equal((false, false, false), (speaker.GetComponent<AudioSource>().isPlaying, model.activeSelf, light.activeSelf));
+        speaker.SendMessage("OnMouseDown");
+        Assert.Equal((true, true, true), (speaker.GetComponent<AudioSource>().isPlaying, model.activeSelf, light.activeSelf));
     }
 }
