@@ -12,6 +12,7 @@ using System;
 public class Word
 {
     public string word;
+    public WordDisplay display;
 
     /// <summary>
     /// Skips '*' marks. Returns '\0' when the word is null, empty or fully marked.
@@ -65,6 +66,7 @@ public class WordDisplay : MonoBehaviour
         
         _currentWord = new Word();
         _currentWord.word = word;
+        _currentWord.display = this;
 
         text.text = word;
     }
@@ -80,20 +82,16 @@ public class WordDisplay : MonoBehaviour
 
             if (c == '*') continue;
 
-            // The next letter is read before the word is updated, so every copy of it is marked.
-            // "level" becomes "*eve*".
-            if (_currentWord.GetNextLetter() == c)
+            // Only the first unmarked letter is the next one: "level" becomes "*evel".
+            if (!newText.Contains('*') && _currentWord.GetNextLetter() == c)
             {
                 newText += "*";
-                if(i < text.text.Length)
-                    text.text = text.text.ToCharArray()[i].ToString();
                 continue;
             }
             newText += c;
-            if(i < text.text.Length)
-                text.text = text.text.ToCharArray()[i].ToString();
         }
         _currentWord.word = newText;
+        text.text = newText;
         
         if (_currentWord.WordTyped())
         {

@@ -1,10 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds only an Inspector reference and defines no behavior.
+/// Passes each letter typed in this frame to the word manager.
 /// </summary>
 public class WordInput : MonoBehaviour
 {
     public WordManager wordManager;
-    
+
+    void Update()
+    {
+        foreach (char letter in Input.inputString)
+            wordManager.TypeLetter(letter);
+    }
 }

@@ -7,6 +7,12 @@ public class WordManager : MonoBehaviour {
 
 	public WordSpawner wordSpawner;
 
+	void Start()
+	{
+		// The finished word leaves the list, so the next one becomes the oldest.
+		WordDisplay.OnWordGameOver += (sender, args) => words.Remove(((WordDisplay)sender)._currentWord);
+	}
+
 	public void AddWord()
 	{
 
@@ -28,7 +34,7 @@ public class WordManager : MonoBehaviour {
 		char nextLetter = words[0].GetNextLetter();
 
 		if (letter == nextLetter)
-			words[0].TypeLetter ();
+			words[0].display.RemoveLetter ();
 	}
 
 }

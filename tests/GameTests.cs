@@ -119,4 +119,49 @@ public class GameTests
         speaker.SendMessage("OnMouseDown");
         Assert.Equal((true, true, true), (speaker.GetComponent<AudioSource>().isPlaying, model.activeSelf, light.activeSelf));
     }
+
+    static WordManager StartMode(GameMode mode)
+    {
+        GameObject.Find(mode.ToString()).SendMessage("OnMouseDown");
+        Engine.Run(1);
+        return Script<WordManager>("Managers");
+    }
+
+    [Fact]
+    public void WordsComeAtOnceThenEveryWordDelay()
+    {
+        var words = StartMode(GameMode.SmokingMode).words;
+        Assert.Contains(Assert.Single(words).word, WordGenerator._smokingWordList);
+        Engine.Run(4.9f);
+        Assert.Single(words);
+        Engine.Run(0.1f);
+        Assert.Equal(2, words.Count);
+    }
+
+    [Fact]
+    public void TypingTheOldestWordTakesItAway()
+    {
+        var words = StartMode(GameMode.MainMode).words;
+        Engine.Run(5);
+        var (oldest, next) = (words[0], words[1]);
+        Input.inputString = "x";
+        Engine.Run(0.1f);
+        Assert.Equal("Forest", oldest.word);
+        Input.inputString = "Forest";
+        Engine.Run(0.1f);
+        Assert.Equal(next, Assert.Single(words));
+        Assert.Equal(45, Player.Instance.Vitutus);
+        Assert.Contains(oldest.display.gameObject, Engine.objects);
+        Engine.Run(0.2f);
+        Assert.DoesNotContain(oldest.display.gameObject, Engine.objects);
+    }
+
+    [Fact]
+    public void RemoveLetterMarksOnlyTheNextLetter()
+    {
+        var display = StartMode(GameMode.MainMode).words[0].display;
+        display.SetWord("level");
+        display.RemoveLetter();
+        Assert.Equal(("*evel", 'e', "*evel"), (display._currentWord.word, display._currentWord.GetNextLetter(), display.text.text));
+    }
 }
