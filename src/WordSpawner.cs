@@ -9,7 +9,7 @@ public class WordSpawner : MonoBehaviour
     {
         // The prefab needs a WordDisplay with its text assigned, since both are used unchecked.
         GameObject spawnedWordObject = Instantiate(wordPrefab, wordCanvas);
-        WordDisplay spawnedWordDisplay = spawnedWordObject.GetComponent<WordDisplay>() as WordDisplay;
+        WordDisplay spawnedWordDisplay = spawnedWordObject.GetComponent<WordDisplay>();
         spawnedWordDisplay.text.text = "";
 
         return spawnedWordDisplay;
